@@ -83,7 +83,7 @@ namespace DormeLor
                         // each row step is 13 + 6 = 19, so Index 3 at scroll Value 1 gives 3 * 19
                         // + 2 - (1 * 19 + 1) = 39.
                         OffsetY = Index * (int)(stringSize.Height + borderOffset + listBox.ItemExtraHeight) + 2 -
-                            (listBox.verticalScrollBar.Value * ((int)stringSize.Height + borderOffset) + borderThikness);
+                            (listBox.verticalScrollBar.Value * (int)(stringSize.Height + borderOffset + listBox.ItemExtraHeight) + borderThikness);
 
                         // The row starts 2 pixels in and is narrowed by the scroll bar width so it
                         // does not run under the bar. Its height is the text height plus
@@ -710,16 +710,18 @@ namespace DormeLor
             DrawItems(graphics);
             if (IsNeedToShowVerticalScrollBar())
             {
+                // Maximum follows the item count on every paint, so rows added while the bar is
+                // shown can be scrolled to.
+                verticalScrollBar.Maximum = WrappedItems.Count;
                 if (!isVScrollbarShown)
                 {
                     // These settings are applied only when the bar goes from hidden to shown.
-                    // While it stays shown, its position, height and Maximum are not changed here,
-                    // even if the size or item count changes.
+                    // While it stays shown, its position and height are not changed here, even if
+                    // the size changes.
                     verticalScrollBar.Left = ClientRectangle.Width - verticalScrollBar.Width - 1;
                     verticalScrollBar.Top = 1;
                     verticalScrollBar.Height = ClientRectangle.Height - 2;
                     verticalScrollBar.Minimum = 0;
-                    verticalScrollBar.Maximum = WrappedItems.Count;
                     verticalScrollBar.LargeChange = 2;
                     verticalScrollBar.SmallChange = 1;
                     Controls.Add(verticalScrollBar);
@@ -826,10 +828,9 @@ namespace DormeLor
                                 return;
                         }
 
-                        // The flag is toggled and the matching event raised. No Invalidate is
-                        // called here, so the new colours appear on the next repaint, for instance
-                        // the one the next mouse move requests.
+                        // The flag is toggled, the row repainted and the matching event raised.
                         wrappedItem.Selected = !wrappedItem.Selected;
+                        Invalidate();
                         if (wrappedItem.Selected)
                             ItemSelected?.Invoke(this, wrappedItem.Item);
                         else
