@@ -38,18 +38,20 @@ namespace DormeLor.Tests
             using (UI.Show(split))
             {
                 var raised = new List<string>();
-                split.DropdownButtonClick += (s, e) => raised.Add("dropdown");
-                split.BeforeShowDropdownMenu += (s, e) => raised.Add("before");
-                split.AfterShowDropdownMenu += (s, e) => raised.Add("after");
+                void Listen(NortaVan button)
+                {
+                    button.DropdownButtonClick += (s, e) => raised.Add("dropdown");
+                    button.BeforeShowDropdownMenu += (s, e) => raised.Add("before");
+                    button.AfterShowDropdownMenu += (s, e) => raised.Add("after");
+                }
+                Listen(split);
                 UI.Get<Button>(split, "ButtonDropdown").PerformClick();
                 Assert.Equal(new[] { "dropdown" }, raised);
 
                 var menu = new ContextMenuStrip();
                 menu.Items.Add("One");
                 var loose = new NortaVan { DropdownContextMenu = menu };
-                loose.DropdownButtonClick += (s, e) => raised.Add("dropdown");
-                loose.BeforeShowDropdownMenu += (s, e) => raised.Add("before");
-                loose.AfterShowDropdownMenu += (s, e) => raised.Add("after");
+                Listen(loose);
                 UI.Call(loose, "ButtonDropdown_Click", loose, System.EventArgs.Empty);
                 Assert.Equal(new[] { "dropdown", "dropdown", "before" }, raised);
                 Assert.False(menu.Visible);
