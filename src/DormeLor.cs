@@ -516,7 +516,7 @@ namespace DormeLor
         private long currentHundredthsOfASecond;
         /// <summary>
         /// Snapshot of the current values taken at the last lap; the next lap subtracts
-        /// previousMillis from CurrentMillis.
+        /// previousMinutes and previousMillis from CurrentMinutes and CurrentMillis.
         /// </summary>
         private long previousSeconds;
         private long previousMinutes;
@@ -700,7 +700,7 @@ namespace DormeLor
         }
 
         /// <summary>
-        /// Clears the displayed time and the lap counter but not the previous* lap snapshot.
+        /// Clears the displayed time, the lap counter and the previous* lap snapshot.
         /// </summary>
         private void ResetCurrentValues()
         {
@@ -709,6 +709,7 @@ namespace DormeLor
             currentMinutes = 0;
             currentHundredthsOfASecond = 0;
             deltaNumber = 0;
+            ResetPreviousValues();
         }
 
         private void ResetPreviousValues()
@@ -806,12 +807,13 @@ namespace DormeLor
 
         /// <summary>
         /// millisDelta is taken before previousMillis is overwritten; in reverse order it would
-        /// always be 0. Example: previous 12000 and current 15500 give 3500, after which the
-        /// snapshot equals the current values.
+        /// always be 0. CurrentMillis counts only within the minute, so the minutes are added.
+        /// Example: a lap at 0:50 and the next at 1:10 give 20000, after which the snapshot
+        /// equals the current values.
         /// </summary>
         private void ButtonDelta_Click(object sender, EventArgs e)
         {
-            long millisDelta = CurrentMillis - previousMillis;
+            long millisDelta = CurrentMinutes * 60000 + CurrentMillis - (previousMinutes * 60000 + previousMillis);
             previousHundredthsOfASecond = CurrentHundredthsOfASecond;
             previousMillis = CurrentMillis;
             previousSeconds = CurrentSeconds;

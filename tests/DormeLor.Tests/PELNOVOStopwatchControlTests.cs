@@ -61,6 +61,30 @@ namespace DormeLor.Tests
         }
 
         [Fact]
+        public void LapSpansMinutesAndStartsAfreshAfterStop()
+        {
+            var watch = new PELNOVOStopwatchControl();
+            using (UI.Show(watch))
+            {
+                var laps = new List<PELNOVOStopwatchDeltaEventArgs>();
+                watch.DeltaStopwatch += (s, e) => laps.Add(e);
+                Click(watch, "ButtonStart");
+                UI.Set(watch, "previousMinutes", 0L);
+                UI.Set(watch, "previousMillis", 50000L);
+                UI.Set(watch, "currentMinutes", 1L);
+                UI.Set(watch, "currentMillis", 10000L);
+                Click(watch, "ButtonDelta");
+                Assert.Equal(20000L, laps[0].MillisDelta);
+
+                Click(watch, "ButtonStop");
+                Click(watch, "ButtonStart");
+                UI.PumpUntil(() => watch.CurrentMillis >= 50);
+                Click(watch, "ButtonDelta");
+                Assert.Equal((1L, laps[1].Millis), (laps[1].DeltaNumber, laps[1].MillisDelta));
+            }
+        }
+
+        [Fact]
         public void LimitReachedStopsAtTheLimitAndNextStartBeginsFromZero()
         {
             var watch = new PELNOVOStopwatchControl { LimitMinutes = 0, LimitSeconds = 1 };

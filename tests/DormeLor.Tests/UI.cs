@@ -71,6 +71,20 @@ namespace DormeLor.Tests
             throw new MissingMemberException(target.GetType().Name, name);
         }
 
+        public static void Set(object target, string name, object value)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, All | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    field.SetValue(target, value);
+                    return;
+                }
+            }
+            throw new MissingMemberException(target.GetType().Name, name);
+        }
+
         public static void Press(Control control, MouseButtons button, int x = 5, int y = 5) =>
             Call(control, "OnMouseDown", new MouseEventArgs(button, 1, x, y, 0));
 
