@@ -790,9 +790,9 @@ namespace DormeLor
         /// <param name="g">Графический объект</param>
         private void DrawButtonText(Graphics g)
         {
-            // The text is measured with Font, and this size centres the text in both DrawString
-            // branches below.
-            SizeF buttonTextSize = g.MeasureString(ButtonText, Font);
+            // The text is measured with the font it is drawn in, HoverFont while hovered and Font
+            // otherwise, and this size centres the text in both DrawString branches below.
+            SizeF buttonTextSize = g.MeasureString(ButtonText, isMouseOver ? HoverFont : Font);
             Color textColor;
 
             // Если мы нажали на кнопку мышью

@@ -693,6 +693,11 @@ namespace DormeLor
         /// Pausing stops it without reset, so a later Start resumes from the elapsed time.
         /// </summary>
         private Stopwatch stopWatch = new Stopwatch();
+        /// <summary>
+        /// Milliseconds past the full minute at the last rollover. The Stopwatch restarts from 0
+        /// there, so each tick adds them back to its elapsed time.
+        /// </summary>
+        private long carriedMillis;
 
         public PELNOVOStopwatchControl()
         {
@@ -709,6 +714,7 @@ namespace DormeLor
             currentMinutes = 0;
             currentHundredthsOfASecond = 0;
             deltaNumber = 0;
+            carriedMillis = 0;
             ResetPreviousValues();
         }
 
@@ -866,7 +872,7 @@ namespace DormeLor
         /// </summary>
         private void TimerStopwatch_Tick(object sender, EventArgs e)
         {
-            currentMillis = stopWatch.ElapsedMilliseconds;
+            currentMillis = stopWatch.ElapsedMilliseconds + carriedMillis;
             currentSeconds = CurrentMillis / 1000;
             long allTimerHundredthsOfASecond = CurrentMillis / 10;
             currentHundredthsOfASecond = allTimerHundredthsOfASecond % 100;
@@ -882,7 +888,8 @@ namespace DormeLor
                 }
             }
             // Minute rollover: seconds go back to 0, minutes go up, and the Stopwatch restarts, so
-            // CurrentMillis counts from 0 again within the new minute.
+            // CurrentMillis counts again within the new minute, from the milliseconds past 60000
+            // that carriedMillis keeps.
             if (CurrentSeconds >= 60)
             {
                 currentSeconds = 0;
@@ -897,6 +904,7 @@ namespace DormeLor
                         return;
                     }
                 }
+                carriedMillis = CurrentMillis - 60000;
                 StopwatchStopWithReset();
                 stopWatch.Start();
             }

@@ -42,9 +42,9 @@ namespace DormeLor
         public string RadioButtonText { get; set; }
 
         /// <summary>
-        /// Backing store for Checked. Writing through the property neither repaints this control
-        /// nor raises CheckedChanged. MouseDown does both itself after setting it, and code that
-        /// sets Checked anywhere else gets neither.
+        /// Backing store for Checked. Writing through the property repaints this control but does
+        /// not raise CheckedChanged. MouseDown raises it itself after setting it, and code that
+        /// sets Checked anywhere else does not.
         /// </summary>
         private bool isChecked = false;
 
@@ -65,6 +65,7 @@ namespace DormeLor
             set
             {
                 isChecked = value;
+                Invalidate();
 
                 // Only true starts the sibling walk. Siblings are then set to false through this
                 // same setter, which takes no branch for false, so the walk never recurses.
@@ -423,7 +424,7 @@ namespace DormeLor
         [Category("Appearance")]
         [Description("[RU] Смещение внутренней точки в пикселях по оси X, которая отрисовывается в круге для радиокнопки, когда радиокнопка выбрана.\r\n[EN] The X-axis offset of the interior point that is drawn in the circle for the radio button when the radio button is selected.")]
         [DisplayName("PointOffsetX")]
-        [DefaultValue("2")]
+        [DefaultValue(2)]
         [Browsable(true)]
         public int PointOffsetX { get; set; } = 2;
 
@@ -433,7 +434,7 @@ namespace DormeLor
         [Category("Appearance")]
         [Description("[RU] Смещение внутренней точки в пикселях по оси Y, которая отрисовывается в круге для радиокнопки, когда радиокнопка выбрана.\r\n[EN] The Y-axis offset of the interior point that is drawn in the circle for the radio button when the radio button is selected.")]
         [DisplayName("PointOffsetY")]
-        [DefaultValue("2")]
+        [DefaultValue(2)]
         [Browsable(true)]
         public int PointOffsetY { get; set; } = 2;
 
@@ -523,11 +524,10 @@ namespace DormeLor
                 // uncheck the control that was just checked.
                 if (RadioButtonControl == null || RadioButtonControl == this) continue;
 
-                // Goes through the setter, which only stores false, so the cleared sibling raises
-                // no CheckedChanged and starts no walk of its own.
+                // Goes through the setter, which stores false and repaints, so the cleared sibling
+                // raises no CheckedChanged and starts no walk of its own.
                 RadioButtonControl.Checked = false;
-                // Needed because the setter never repaints; without it the cleared sibling would
-                // keep showing its dot until something else invalidated it.
+                // The setter has already asked for this repaint; the two requests make one paint.
                 RadioButtonControl.Invalidate();
             }
         }

@@ -385,8 +385,8 @@ namespace DormeLor
         {
             // The parent raises MouseMove only while the cursor is over its own area, which means
             // the cursor is outside this control. The timer is restarted whether or not
-            // StopOnMouseOver is set.
-            if (TimerTicker.Enabled == false)
+            // StopOnMouseOver is set, but not once this control is disposed.
+            if (TimerTicker.Enabled == false && !IsDisposed)
             {
                 TimerTicker.Start();
             }
@@ -446,11 +446,16 @@ namespace DormeLor
         #region Component Designer generated code
 
         /// <summary>
-        /// Disposes the container holding the timer and tooltip. The label, as a child control, is
-        /// released by the base Dispose.
+        /// Detaches the handler that Load attached to the parent, then disposes the container
+        /// holding the timer and tooltip. The label, as a child control, is released by the base
+        /// Dispose.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && this.Parent != null)
+            {
+                this.Parent.MouseMove -= Parent_MouseMove;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

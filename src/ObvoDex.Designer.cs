@@ -28,9 +28,10 @@ namespace DormeLor
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.TextBoxMain = new System.Windows.Forms.TextBox();
             this.PanelTextBoxMainPadding = new System.Windows.Forms.Panel();
-            this.ToolTipMain = new System.Windows.Forms.ToolTip();
+            this.ToolTipMain = new System.Windows.Forms.ToolTip(this.components);
             this.PanelTextBoxMainPadding.SuspendLayout();
             this.SuspendLayout();
             // 

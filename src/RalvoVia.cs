@@ -3,8 +3,8 @@
  * holds its row index, selection flag and a cached rectangle. Items come from AddItem or, at load,
  * from StringItems, and each change requests a repaint. The Paint handler draws every row, laying
  * out any row whose rectangle is empty, then uses those rectangles to decide whether the vertical
- * scroll bar is needed. Scrolling, showing or hiding the bar and removing rows clear the
- * rectangles first. Mouse moves store the cursor for hover colours, and left presses toggle
+ * scroll bar is needed. Scrolling, resizing, showing or hiding the bar and removing rows clear
+ * the rectangles first. Mouse moves store the cursor for hover colours, and left presses toggle
  * selection and raise ItemSelected or ItemDeselected.
  */
 using System;
@@ -70,8 +70,8 @@ namespace DormeLor
             {
                 var stringSize = g.MeasureString(Item.ReadableName, font);
                 // Layout runs only when the cached rectangle is empty, and afterwards the stored
-                // rectangle is reused. Changes of font, border setting, extra height or width
-                // therefore take effect only after the rectangles are reset.
+                // rectangle is reused. Changes of font, border setting or extra height therefore
+                // take effect only after the rectangles are reset, as a resize does.
                 if (ItemRectangle == Rectangle.Empty)
                 {
                     int borderOffset = listBox.UseItemBorder ? 6 : 4;
@@ -385,7 +385,7 @@ namespace DormeLor
         [Description("[RU] Изображение, используемое по умолчанию для всех элементов списка.\r\n" +
             "[EN] The default image for all list items.")]
         [DisplayName("DefaultItemsImage")]
-        [DefaultValue(true)]
+        [DefaultValue(null)]
         [Browsable(true)]
         public Image DefaultItemsImage { get; set; } = null;
 
@@ -397,7 +397,7 @@ namespace DormeLor
         [Description("[RU] Изображение, используемое по умолчанию для всех выбранных элементов списка.\r\n" +
             "[EN] The default image for all selected list items.")]
         [DisplayName("DefaultSelectedItemsImage")]
-        [DefaultValue(true)]
+        [DefaultValue(null)]
         [Browsable(true)]
         public Image DefaultSelectedItemsImage { get; set; } = null;
 
@@ -710,17 +710,15 @@ namespace DormeLor
             DrawItems(graphics);
             if (IsNeedToShowVerticalScrollBar())
             {
-                // Maximum follows the item count on every paint, so rows added while the bar is
-                // shown can be scrolled to.
+                // Maximum and the bar's place follow the item count and the size on every paint,
+                // so rows added, or a resize, while the bar is shown are taken into account.
                 verticalScrollBar.Maximum = WrappedItems.Count;
+                verticalScrollBar.Left = ClientRectangle.Width - verticalScrollBar.Width - 1;
+                verticalScrollBar.Top = 1;
+                verticalScrollBar.Height = ClientRectangle.Height - 2;
                 if (!isVScrollbarShown)
                 {
                     // These settings are applied only when the bar goes from hidden to shown.
-                    // While it stays shown, its position and height are not changed here, even if
-                    // the size changes.
-                    verticalScrollBar.Left = ClientRectangle.Width - verticalScrollBar.Width - 1;
-                    verticalScrollBar.Top = 1;
-                    verticalScrollBar.Height = ClientRectangle.Height - 2;
                     verticalScrollBar.Minimum = 0;
                     verticalScrollBar.LargeChange = 2;
                     verticalScrollBar.SmallChange = 1;
@@ -841,11 +839,12 @@ namespace DormeLor
         }
 
         /// <summary>
-        /// Only repaints. Rows keep their cached widths until their rectangles are reset, and the
-        /// scroll bar's placement is not updated while it stays shown.
+        /// Clears the cached rectangles so the rows take the new width, and repaints, which also
+        /// places the scroll bar at the new size.
         /// </summary>
         private void RalvoVia_SizeChanged(object sender, EventArgs e)
         {
+            ResetItemsRectangle();
             Invalidate();
         }
     }

@@ -463,7 +463,9 @@ namespace DormeLor
             // lowered border line crosses its middle. It is painted after the border, which hides
             // that part of the line. The text is later drawn at left_text + 2 +
             // TextInternalLeftOffset, so with defaults it starts at 10, two pixels inside the box.
-            if (UseHeaderGradientFill)
+            // A gradient brush cannot be built on a box with no area, as with an empty title and
+            // TextExtraWidth 0, so such a box goes to the solid branch, which fills nothing.
+            if (UseHeaderGradientFill && textRectSize.Width > 0 && textRectSize.Height > 0)
             {
                 // The header gradient uses its own colours, angle and scalable flag, independent
                 // of the interior ones. Its rectangle is the same one that is filled.

@@ -104,7 +104,12 @@ namespace DormeLor
         DisplayName("Checked"),
         DefaultValue(false),
         Browsable(true)]
-        public bool Checked { get; set; }
+        public bool Checked { get { return isChecked; } set { isChecked = value; this.Invalidate(); } }
+
+        /// <summary>
+        /// Backing store for Checked, whose setter repaints so that a change made from code shows.
+        /// </summary>
+        private bool isChecked;
 
         /// <summary>
         /// Строка, задающая символ, который будет использоваться в качестве отмеченного состояния флажка.
@@ -150,7 +155,7 @@ namespace DormeLor
         Description("[RU] Длина одной стороны основной рамки для флажка, определяет размер квадратной рамки.\r\n" +
                     "[EN] The length of one side of the main frame for the flag determines the size of the square frame."),
         DisplayName("CheckSquareSide"),
-        DefaultValue("12"),
+        DefaultValue(12),
         Browsable(true)]
         public int CheckSquareSide { get; set; } = 12;
 
@@ -162,7 +167,7 @@ namespace DormeLor
         Description("[RU] Смещение текста по оси X.\r\n" +
                     "[EN] Offset text along the X axis."),
         DisplayName("TextOffsetX"),
-        DefaultValue("20"),
+        DefaultValue(20),
         Browsable(true)]
         public int TextOffsetX { get; set; } = 20;
 
@@ -174,7 +179,7 @@ namespace DormeLor
         Description("[RU] Смещение текста по оси Y.\r\n" +
                     "[EN] Offset text along the Y axis."),
         DisplayName("TextOffsetY"),
-        DefaultValue("2"),
+        DefaultValue(2),
         Browsable(true)]
         public int TextOffsetY { get; set; } = 2;
 
@@ -319,7 +324,7 @@ namespace DormeLor
         Description("[RU] Смещение текста по оси X, выводимого рядом с флажком, при нажатии левой кнопкой мыши на область элемента управления.\r\n" +
                     "[EN] X-axis offset of the text displayed next to the checkbox when left-clicking on the control area."),
         DisplayName("PressTextOffsetX"),
-        DefaultValue("20"),
+        DefaultValue(20),
         Browsable(true)]
         public int PressTextOffsetX { get; set; } = 20;
 
@@ -331,7 +336,7 @@ namespace DormeLor
         Description("[RU] Смещение текста по оси Y, выводимого рядом с флажком, при нажатии левой кнопкой мыши на область элемента управления.\r\n" +
                     "[EN] Y-axis offset of the text displayed next to the checkbox when left-clicking on the control area."),
         DisplayName("PressTextOffsetY"),
-        DefaultValue("2"),
+        DefaultValue(2),
         Browsable(true)]
         public int PressTextOffsetY { get; set; } = 2;
 
@@ -689,6 +694,14 @@ namespace DormeLor
             // The base call raises EnabledChanged for any subscribers before the repaint is
             // requested.
             base.OnEnabledChanged(e);
+
+            // MouseUp and MouseLeave ignore a disabled control, so a press or hover under way
+            // when it is disabled ends here.
+            if (this.Enabled == false)
+            {
+                IsMousePressed = false;
+                IsMouseOver = false;
+            }
 
             // Every drawing helper chooses between normal and Disabled* colours from Enabled, so a
             // repaint is needed for the change to show.

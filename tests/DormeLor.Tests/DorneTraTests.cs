@@ -43,5 +43,13 @@ namespace DormeLor.Tests
                 Assert.Equal((false, 0), (radio.Checked, changed));
             }
         }
+
+        [Fact]
+        public void SettingCheckedFromCodeRepaints()
+        {
+            var radio = new DorneTra();
+            using (UI.Show(radio))
+                Assert.True(UI.PaintsAfter(radio, () => radio.Checked = true) > 0);
+        }
     }
 }

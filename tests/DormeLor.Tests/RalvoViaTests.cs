@@ -69,16 +69,12 @@ namespace DormeLor.Tests
             using (list.FindForm())
             {
                 UI.Pump(100);
-                int paints = 0;
-                list.Paint += (s, e) => paints++;
-                ClickRow(list, 0);
-                UI.Pump(100);
-                Assert.True(paints > 0);
+                Assert.True(UI.PaintsAfter(list, () => ClickRow(list, 0)) > 0);
             }
         }
 
         [Fact]
-        public void ScrollBarMaximumFollowsItemsAddedWhileItIsShown()
+        public void ScrollBarFollowsItemsAddedAndResizesWhileItIsShown()
         {
             var list = ShowMany(20);
             using (list.FindForm())
@@ -90,6 +86,11 @@ namespace DormeLor.Tests
                     list.AddItem("Item " + i);
                 UI.Render(list).Dispose();
                 Assert.Equal(30, bar.Maximum);
+
+                list.Size = new Size(list.Width - 40, list.Height + 30);
+                UI.Render(list).Dispose();
+                Assert.Equal((list.ClientRectangle.Width - bar.Width - 1, list.ClientRectangle.Height - 2), (bar.Left, bar.Height));
+                Assert.True(UI.Get<Rectangle>(UI.Get<IList>(list, "WrappedItems")[0], "ItemRectangle").Right < bar.Left);
             }
         }
 

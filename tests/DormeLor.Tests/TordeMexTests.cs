@@ -31,5 +31,14 @@ namespace DormeLor.Tests
                 Assert.True(child.Visible);
             }
         }
+
+        [Fact]
+        public void HeaderGradientWithEmptyTitlePaints()
+        {
+            var group = new TordeMex { Text = "", Size = new Size(200, 100), UseHeaderGradientFill = true, BorderColor = Color.Red };
+            using (UI.Show(group))
+            using (var bitmap = UI.Render(group))
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(1, 60).ToArgb());
+        }
     }
 }

@@ -45,6 +45,16 @@ namespace DormeLor.Tests
             return done();
         }
 
+        /// <summary>Runs the action, pumps the loop and returns how many paints the control got.</summary>
+        public static int PaintsAfter(Control control, Action action)
+        {
+            int paints = 0;
+            control.Paint += (s, e) => paints++;
+            action();
+            Pump(100);
+            return paints;
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             for (var type = target.GetType(); type != null; type = type.BaseType)

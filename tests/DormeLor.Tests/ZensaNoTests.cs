@@ -36,5 +36,13 @@ namespace DormeLor.Tests
                 Assert.Equal((false, 0), (box.Checked, changed));
             }
         }
+
+        [Fact]
+        public void SettingCheckedFromCodeRepaints()
+        {
+            var box = new ZensaNo();
+            using (UI.Show(box))
+                Assert.True(UI.PaintsAfter(box, () => box.Checked = true) > 0);
+        }
     }
 }
