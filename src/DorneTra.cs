@@ -527,8 +527,6 @@ namespace DormeLor
                 // Goes through the setter, which stores false and repaints, so the cleared sibling
                 // raises no CheckedChanged and starts no walk of its own.
                 RadioButtonControl.Checked = false;
-                // The setter has already asked for this repaint; the two requests make one paint.
-                RadioButtonControl.Invalidate();
             }
         }
 
