@@ -634,20 +634,20 @@ namespace DormeLor
 
             // Enabled is checked after the hover choice, so a disabled button uses its Disabled
             // colours even if isMouseOver is still true.
-            Brush bHighlight = new SolidBrush(Enabled ? topBorderHighlightColor : DisabledTopBorderHighlightColor);
-            Brush wHighlight = new SolidBrush(Enabled ? leftBorderHighlightColor : DisabledLeftBorderHighlightColor);
-            Brush dShadow = new SolidBrush(Enabled ? bottomBorderShadowColor : DisabledBottomBorderShadowColor);
+            Brush topHighlightBrush = new SolidBrush(Enabled ? topBorderHighlightColor : DisabledTopBorderHighlightColor);
+            Brush leftHighlightBrush = new SolidBrush(Enabled ? leftBorderHighlightColor : DisabledLeftBorderHighlightColor);
+            Brush bottomShadowBrush = new SolidBrush(Enabled ? bottomBorderShadowColor : DisabledBottomBorderShadowColor);
             // The four brushes exist only to build the pens below, and they are disposed together
             // with them at the end of the method.
-            SolidBrush dWShadow = new SolidBrush(Enabled ? rightBorderShadowColor : DisabledRightBorderShadowColor);
+            SolidBrush rightShadowBrush = new SolidBrush(Enabled ? rightBorderShadowColor : DisabledRightBorderShadowColor);
 
             // Highlight pens are one pixel wide and shadow pens two. GDI+ centres a pen on its
             // line, which is why the shadow lines below sit one pixel in from the edge in the
             // pressed state.
-            Pen pen1 = new Pen(bHighlight, 1.0f);
-            Pen pen2 = new Pen(wHighlight, 1.0f);
-            Pen pen3 = new Pen(dShadow, 2.0f);
-            Pen pen4 = new Pen(dWShadow, 2.0f);
+            Pen topHighlightPen = new Pen(topHighlightBrush, 1.0f);
+            Pen leftHighlightPen = new Pen(leftHighlightBrush, 1.0f);
+            Pen bottomShadowPen = new Pen(bottomShadowBrush, 2.0f);
+            Pen rightShadowPen = new Pen(rightShadowBrush, 2.0f);
           
             // Pressed: the roles swap to give a sunken look. The shadow pens run along the top and
             // left, and the highlight pens along the right and bottom.
@@ -655,50 +655,50 @@ namespace DormeLor
             {
                 // Top edge in the bottom-shadow colour. It sits at y = 1 rather than 0, so the
                 // two-pixel pen centred on it covers rows 0 and 1 inside the control.
-                g.DrawLine(pen3, new Point(0, 1), new Point(ClientRectangle.Width, 1));
+                g.DrawLine(bottomShadowPen, new Point(0, 1), new Point(ClientRectangle.Width, 1));
                 // Left edge in the right-shadow colour, placed at x = 1 for the same reason as the
                 // top line.
-                g.DrawLine(pen4, new Point(1, 1), new Point(1, ClientRectangle.Height));
+                g.DrawLine(rightShadowPen, new Point(1, 1), new Point(1, ClientRectangle.Height));
 
                 // The right edge uses the left highlight pen and starts at y = 2, below the two
                 // shadow rows at the top. With height 23 it runs from y = 2 to 21.
-                g.DrawLine(pen2, new Point(ClientRectangle.Width - 1, 2),
+                g.DrawLine(leftHighlightPen, new Point(ClientRectangle.Width - 1, 2),
                     new Point(ClientRectangle.Width - 1, ClientRectangle.Height - 2));
 
                 // The bottom edge uses the top highlight pen and starts at x = 2, past the
                 // two-pixel left shadow.
-                g.DrawLine(pen1, new Point(2, ClientRectangle.Height - 1),
+                g.DrawLine(topHighlightPen, new Point(2, ClientRectangle.Height - 1),
                     new Point(ClientRectangle.Width, ClientRectangle.Height - 1));
             }
             else
             {
                 // Raised state: the top highlight runs from x = 0 to Width - 2, for example 0 to
                 // 133 for width 135, stopping short of the right shadow column.
-                g.DrawLine(pen1, new Point(0, 0), new Point(ClientRectangle.Width - 2, 0));
+                g.DrawLine(topHighlightPen, new Point(0, 0), new Point(ClientRectangle.Width - 2, 0));
                 // The left highlight starts at y = 1, below the top line, and stops at Height - 2,
                 // leaving the last row to the bottom shadow.
-                g.DrawLine(pen2, new Point(0, 1), new Point(0, ClientRectangle.Height - 2));
+                g.DrawLine(leftHighlightPen, new Point(0, 1), new Point(0, ClientRectangle.Height - 2));
                 // The right shadow runs from the top down to Height - 2, leaving the bottom-right
                 // corner to the bottom shadow drawn next.
-                g.DrawLine(pen4, new Point(ClientRectangle.Width - 1, 0),   // Смещение в 1 пиксель, чтобы тень закрывала кнопку
+                g.DrawLine(rightShadowPen, new Point(ClientRectangle.Width - 1, 0),   // Смещение в 1 пиксель, чтобы тень закрывала кнопку
                     new Point(ClientRectangle.Width - 1, ClientRectangle.Height - 2));
                 // Drawn last, so the bottom shadow spans the full width, including the corner
                 // pixels of both vertical lines.
-                g.DrawLine(pen3, new Point(0, ClientRectangle.Height - 1), new Point(ClientRectangle.Width, ClientRectangle.Height - 1));               
+                g.DrawLine(bottomShadowPen, new Point(0, ClientRectangle.Height - 1), new Point(ClientRectangle.Width, ClientRectangle.Height - 1));               
             }
 
             // Чтобы освободить память
-            pen1.Dispose();
-            pen2.Dispose();
-            pen4.Dispose();
-            pen3.Dispose();
+            topHighlightPen.Dispose();
+            leftHighlightPen.Dispose();
+            rightShadowPen.Dispose();
+            bottomShadowPen.Dispose();
             // Brushes are released after the pens built from them. All eight objects are created
             // on every repaint, so leaving these calls out would keep their GDI+ resources alive
             // until finalization.
-            bHighlight.Dispose();
-            wHighlight.Dispose();
-            dWShadow.Dispose();
-            dShadow.Dispose();
+            topHighlightBrush.Dispose();
+            leftHighlightBrush.Dispose();
+            rightShadowBrush.Dispose();
+            bottomShadowBrush.Dispose();
         }
 
         /// <summary>

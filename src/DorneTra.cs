@@ -506,27 +506,27 @@ namespace DormeLor
         private void ResetCheckedStateForOtherRadioButtons()
         {
             // Ссылка на родительский объект из которого искать остальные радиокнопки.
-            var ParentContainer = Parent;
+            var parentContainer = Parent;
 
             // Элемент управления радиокнопка без родительского объекта является плохим решением, но по возможности
             // обрабатывается стандартными методами.
-            if (ParentContainer == null) return;
+            if (parentContainer == null) return;
 
             // Only the parent's direct children are examined. Instances inside a nested panel or
             // group box form that container's own set and are left alone here.
-            foreach (var Control in ParentContainer.Controls)
+            foreach (var control in parentContainer.Controls)
             {
                 // The as cast yields null for any control that is not this class, including
                 // standard RadioButton controls, and the next line skips those.
-                var RadioButtonControl = Control as DorneTra;
+                var radioButton = control as DorneTra;
 
                 // Skipping this instance keeps it checked; without the second test the loop would
                 // uncheck the control that was just checked.
-                if (RadioButtonControl == null || RadioButtonControl == this) continue;
+                if (radioButton == null || radioButton == this) continue;
 
                 // Goes through the setter, which stores false and repaints, so the cleared sibling
                 // raises no CheckedChanged and starts no walk of its own.
-                RadioButtonControl.Checked = false;
+                radioButton.Checked = false;
             }
         }
 

@@ -25,13 +25,13 @@ namespace DormeLor
         /// </summary>
         public long MillisDelta { get; }
 
-        public PELNOVOStopwatchDeltaEventArgs(long deltaNumber, long previousMillis, long previousSeconds, long previousMinutes, long previousHundredthsOfASecond, long millisDelta)
+        public PELNOVOStopwatchDeltaEventArgs(long deltaNumber, long millis, long seconds, long minutes, long hundredthsOfASecond, long millisDelta)
         {
             DeltaNumber = deltaNumber;
-            Millis = previousMillis;
-            Seconds = previousSeconds;
-            Minutes = previousMinutes;
-            HundredthsOfASecond = previousHundredthsOfASecond;
+            Millis = millis;
+            Seconds = seconds;
+            Minutes = minutes;
+            HundredthsOfASecond = hundredthsOfASecond;
             MillisDelta = millisDelta;
         }
     }

@@ -75,7 +75,7 @@ namespace DormeLor
                 if (ItemRectangle == Rectangle.Empty)
                 {
                     int borderOffset = listBox.UseItemBorder ? 6 : 4;
-                    int borderThikness = listBox.UseItemBorder ? 1 : 0;
+                    int borderThickness = listBox.UseItemBorder ? 1 : 0;
                     if (listBox.isVScrollbarShown)
                     {
                         // With the scroll bar shown, rows shift up by the scroll position. Example
@@ -83,13 +83,13 @@ namespace DormeLor
                         // each row step is 13 + 6 = 19, so Index 3 at scroll Value 1 gives 3 * 19
                         // + 2 - (1 * 19 + 1) = 39.
                         OffsetY = Index * (int)(stringSize.Height + borderOffset + listBox.ItemExtraHeight) + 2 -
-                            (listBox.verticalScrollBar.Value * (int)(stringSize.Height + borderOffset + listBox.ItemExtraHeight) + borderThikness);
+                            (listBox.verticalScrollBar.Value * (int)(stringSize.Height + borderOffset + listBox.ItemExtraHeight) + borderThickness);
 
                         // The row starts 2 pixels in and is narrowed by the scroll bar width so it
                         // does not run under the bar. Its height is the text height plus
                         // ItemExtraHeight plus 4, e.g. 13 + 0 + 4 = 17.
                         ItemRectangle = new Rectangle(2, OffsetY,
-                            rectangle.Width - (4 + borderThikness) - listBox.verticalScrollBar.Width, (int)stringSize.Height
+                            rectangle.Width - (4 + borderThickness) - listBox.verticalScrollBar.Width, (int)stringSize.Height
                             + listBox.ItemExtraHeight + 4);
                     }
                     else
@@ -99,7 +99,7 @@ namespace DormeLor
                         // 59.
                         OffsetY = Index * (int)(stringSize.Height + borderOffset + listBox.ItemExtraHeight) + 2;
                         ItemRectangle = new Rectangle(2, OffsetY,
-                            rectangle.Width - (4 + borderThikness), (int)stringSize.Height + listBox.ItemExtraHeight + 4);
+                            rectangle.Width - (4 + borderThickness), (int)stringSize.Height + listBox.ItemExtraHeight + 4);
                     }
                 }
                 bool isMouseOverItem = false;

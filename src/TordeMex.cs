@@ -454,14 +454,14 @@ namespace DormeLor
             }
 
             // Смещение влево для текста
-            int left_text = this.ClientRectangle.X + TextLeftOffset + BorderWidth - 1 - 2;
+            int textRectLeft = this.ClientRectangle.X + TextLeftOffset + BorderWidth - 1 - 2;
 
             // Отрисовка заголовка
             Brush textBrush = new SolidBrush(HeaderTextForeColor);
-            // The title box's left edge, left_text, is TextLeftOffset + BorderWidth - 3 from the
+            // The title box's left edge, textRectLeft, is TextLeftOffset + BorderWidth - 3 from the
             // client's left; the defaults 10 and 1 give 8. The box's top is the client top, so the
             // lowered border line crosses its middle. It is painted after the border, which hides
-            // that part of the line. The text is later drawn at left_text + 2 +
+            // that part of the line. The text is later drawn at textRectLeft + 2 +
             // TextInternalLeftOffset, so with defaults it starts at 10, two pixels inside the box.
             // A gradient brush cannot be built on a box with no area, as with an empty title and
             // TextExtraWidth 0, so such a box goes to the solid branch, which fills nothing.
@@ -470,7 +470,7 @@ namespace DormeLor
                 // The header gradient uses its own colours, angle and scalable flag, independent
                 // of the interior ones. Its rectangle is the same one that is filled.
                 Brush textRectBrush = new LinearGradientBrush(
-                    new RectangleF(left_text, this.ClientRectangle.Y, textRectSize.Width, textRectSize.Height),
+                    new RectangleF(textRectLeft, this.ClientRectangle.Y, textRectSize.Width, textRectSize.Height),
                     HeaderGradientStartColor,
                     HeaderGradientEndColor,
                     HeaderGradientAngle,
@@ -479,7 +479,7 @@ namespace DormeLor
                 // Unlike the interior, the title background is always filled: with this gradient,
                 // or in the other branch with TextBackColor even when that equals Control. So the
                 // border line beneath the title is always covered.
-                graphics.FillRectangle(textRectBrush, new RectangleF(left_text, this.ClientRectangle.Y, textRectSize.Width, textRectSize.Height)); // Заливка фона под текстом
+                graphics.FillRectangle(textRectBrush, new RectangleF(textRectLeft, this.ClientRectangle.Y, textRectSize.Width, textRectSize.Height)); // Заливка фона под текстом
                 // The header brush is released right after its single use.
                 textRectBrush.Dispose();
             }
@@ -488,7 +488,7 @@ namespace DormeLor
                 // Устанавливаем кисти для цвета значений заголовка и фона заголовка
                 Brush textRectBrush = new SolidBrush(TextBackColor);
                 // Фон под текстом
-                graphics.FillRectangle(textRectBrush, new RectangleF(left_text, this.ClientRectangle.Y, textRectSize.Width, textRectSize.Height));
+                graphics.FillRectangle(textRectBrush, new RectangleF(textRectLeft, this.ClientRectangle.Y, textRectSize.Width, textRectSize.Height));
                 // The text brush stays alive here because it is needed for DrawString below.
                 textRectBrush.Dispose();
             }
@@ -504,7 +504,7 @@ namespace DormeLor
                 // whole pixels; for example, 80.6 becomes 80. A rectangle drawn this way spans
                 // width + 1 and height + 1 pixels, so it reaches one pixel past the truncated size
                 // on the right and bottom.
-                graphics.DrawRectangle(borderPen, new Rectangle(left_text, this.ClientRectangle.Y, (int)textRectSize.Width, (int)textRectSize.Height));
+                graphics.DrawRectangle(borderPen, new Rectangle(textRectLeft, this.ClientRectangle.Y, (int)textRectSize.Width, (int)textRectSize.Height));
                 borderBrush.Dispose();
                 borderPen.Dispose();
             }
