@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using static DormeLor.EvlaBex;
 namespace DormeLor
 {
     /// <summary>

@@ -195,8 +195,7 @@ namespace DormeLor
                 this.textBoxPadding = value;
                 // Padding(int) sets left, top, right and bottom to the same value; for example, 4
                 // gives 4 pixels on every side.
-                Padding p = new Padding(this.textBoxPadding);
-                this.PanelTextBoxMainPadding.Padding = p;
+                this.PanelTextBoxMainPadding.Padding = new Padding(this.textBoxPadding);
 
                 this.Invalidate();
             }

@@ -1,10 +1,6 @@
 /*
  * Lists three statuses, Normal, OK and Error, for a custom textbox to report.
  */
-using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using static DormeLor.EvlaBex;
-
 namespace DormeLor
 {
     /// <summary>

@@ -580,10 +580,7 @@ namespace DormeLor
         {
             // Returns a new list in display order. The items in it are the same objects the
             // control holds, so they are shared with it.
-            var selectedItemsEnumerable = WrappedItems.Where(wrappedItem => wrappedItem.Selected).Select(wrappedItem => wrappedItem.Item);
-            var selectedItems = new List<RalvoViaItem>();
-            selectedItems.AddRange(selectedItemsEnumerable);
-            return selectedItems;
+            return WrappedItems.Where(wrappedItem => wrappedItem.Selected).Select(wrappedItem => wrappedItem.Item).ToList();
         }
         /// <summary>
         /// Возвращает список индексов выбранных элементов.
@@ -593,10 +590,7 @@ namespace DormeLor
         {
             // Indices are current list positions, which shift after RemoveSelectedItems renumbers
             // the rows.
-            var selectedItemsEnumerable = WrappedItems.Where(wrappedItem => wrappedItem.Selected).Select(wrappedItem => wrappedItem.Index);
-            var selectedItems = new List<int>();
-            selectedItems.AddRange(selectedItemsEnumerable);
-            return selectedItems;
+            return WrappedItems.Where(wrappedItem => wrappedItem.Selected).Select(wrappedItem => wrappedItem.Index).ToList();
         }
         /// <summary>
         /// Выделить все элементы.
